@@ -230,6 +230,26 @@ namespace BralaVia
         XH = 2
     }
 
+    public enum MicromSubtype : byte
+    {
+        NoType = 0,
+        MomentarySW_5mm = 1,
+        Display_7S_1_diggit = 2,
+        Display_7S_1_diggit_with_dp = 3,
+        Display_7S_1_diggit_with_dp_and_mark = 4,
+        Display_7S_2_diggits_blue = 5,
+        Display_7S_2_diggits_rood = 6,
+        Display_Num_4_diggits = 7,
+        Display_LCD_Alfanum_4_diggits = 8,
+        Display_Num_8_diggits = 9,
+        Display_Num_6_diggits = 10,
+        Display_Num_8_diggits_dp = 11,
+        Display_LCD_Alfanum_3_diggits = 12,
+        Display_LCD_4x20 = 13,
+        Display_7CS_4_diggits = 14,
+        Display_7CS_8_diggits = 15
+    }
+
     public enum ConnLoc : byte
     {
         CONN1 = 0,

@@ -104,6 +104,7 @@ namespace BralaVia.Connectors
             CompPin oCuPin;
             for (byte i = 1; i <= iPinsQuant; i++)
             {
+                j = (byte)CompPinDen.Pin;
                 switch(SubType)
                 {
                     case (byte)ConnSubtype.IDC:
@@ -113,6 +114,8 @@ namespace BralaVia.Connectors
                             j = 1;
                         break;
                 }
+                oCuPin = new CompPin(i, j, "");
+                PinsList.Add(oCuPin);
             }
         }
     }
@@ -129,6 +132,8 @@ namespace BralaVia.Connectors
             CompPin oCuPin;
             for (byte i = 1; i <= iPinsQuant; i++)
             {
+                oCuPin = new CompPin(i, (byte)CompPinDen.Pin, "");
+                PinsList.Add(oCuPin);
             }
         }
     }
