@@ -26,35 +26,35 @@ namespace AlbatrossService
             // receives the ID to tell the two board types apart.
             switch (iID)
             {
-                case SimCardBoardID.MOTHER:
+                case SimCardBoardID.MotherBoard:
                     SimCardMotherFrm oCardMother = new SimCardMotherFrm();
                     oCardMother.Show( oOwner, sDen );
                     // A form must be added to the list here, or CloseAllWindows will not reach it.
                     mlWindowsList.Add( oCardMother );
                     break;
 
-                case SimCardBoardID.INPUTS_64:
-                case SimCardBoardID.INPUTS_BTN_64:
+                case SimCardBoardID.Inp64_1:
+                case SimCardBoardID.Inp64_2:
                     SImCardInputs64Frm oCardInputs64 = new SImCardInputs64Frm();
                     oCardInputs64.Show( oOwner, iID, sDen );
                     mlWindowsList.Add( oCardInputs64 );
                     break;
 
-                case SimCardBoardID.LEDS_256:
-                case SimCardBoardID.LEDS_256_STATIC:
+                case SimCardBoardID.Out64_1:
+                case SimCardBoardID.Out64_2:
                     SImCardOutputs64Frm oCardOutputs64 = new SImCardOutputs64Frm();
                     oCardOutputs64.Show( oOwner, iID, sDen );
                     mlWindowsList.Add( oCardOutputs64 );
                     break;
 
-                case SimCardBoardID.DISPLAYS_RPM_EPR:
-                case SimCardBoardID.DISPLAYS_MACH_ALT:
+                case SimCardBoardID.Displays32_1:
+                case SimCardBoardID.Displays32_2:
                     SImCardDisplays32Frm oCardDisplays32 = new SImCardDisplays32Frm();
                     oCardDisplays32.Show( oOwner, iID, sDen );
                     mlWindowsList.Add( oCardDisplays32 );
                     break;
 
-                case SimCardBoardID.SERVO_14:
+                case SimCardBoardID.Servos14:
                     SImCardServos14Frm oCardServos14 = new SImCardServos14Frm();
                     oCardServos14.Show( oOwner, sDen );
                     mlWindowsList.Add( oCardServos14 );

@@ -15,6 +15,8 @@ namespace SimCards
 		Displays32_2 = 5,
 		Inp64_1 = 6,
 		Inp64_2 = 7,
-		AnalogInp11 = 8
+		AnalogInp11 = 8,
+		Displays96 = 9,
+		Displays128 = 10
 	}
 }

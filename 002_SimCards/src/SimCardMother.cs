@@ -1073,7 +1073,7 @@ namespace SimCards
 				case SimCardBoardID.Servos14:
 					{
 						oSmDaug = new ServosDaughter(this);
-						((ServosDaughter)oSmDaug).LogMessage += OnLogMessage;
+						((ServosDaughter)oSmDaug).ServoValChanged += OnServoChanged;
 						oSmDaug.LogMessage += OnLogMessage;
 					}
 					break;

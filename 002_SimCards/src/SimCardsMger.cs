@@ -221,7 +221,7 @@ namespace SimCards
             {
                 switch (iBoardID)
                 {
-                    case SimCardBoardID.MotherTGx:
+                    case SimCardBoardID.MotherBoard:
                         // A mother board must match on both ID and name. Daughter IDs are found
                         // through their mother, by name only, so iBoardID is not checked against
                         // the daughter.
