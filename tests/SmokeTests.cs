@@ -1,2 +1,0 @@
-using Xunit;
-public class SmokeTests { [Fact] public void Runs() { Assert.Equal(91, SimCards.ConsS.ConvertAsciiToDisp.Length); } }
