@@ -317,6 +317,7 @@ public class SimCardsTests : IDisposable
     [Fact]
     public void NetworkHelpers_AddressesNamesAndMac()
     {
+        new SimCardsMger();
         var oHost = new IPHostEntry { AddressList = new[] { IPAddress.Loopback, IPAddress.IPv6Loopback } };
         Assert.Equal(new[] { "127.0.0.1" }, SimCardsMger.FindLocalIPAddresses(oHost));
         Assert.NotNull(SimCardsMger.GetHostName("127.0.0.1"));
