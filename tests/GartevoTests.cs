@@ -32,7 +32,7 @@ public class GartevoTests
     }
 
     [Fact]
-    public void ReadLine_ReadsValuesAndFailsOnAMissingCode()
+    public void ReadLine_ReadsValuesAndNothingForAMissingCode()
     {
         var lLines = new List<string> { "FLAPS_POSITIONS = \"1;2;3\"", "NAMES = \"a#b\"", "NOVALUE" };
         Assert.Equal("1;2;3", gff.ReadLine(lLines, "FLAPS_POSITIONS"));
@@ -40,7 +40,7 @@ public class GartevoTests
         string[] aNames = null;
         gff.ReadArrays(lLines, "NAMES", ref aNames);
         Assert.Equal(new[] { "a", "b" }, aNames);
-        Assert.Throws<NullReferenceException>(() => gff.ReadLine(lLines, "MISSING"));
+        Assert.Equal("", gff.ReadLine(lLines, "MISSING"));
     }
 
     [Fact]
@@ -73,6 +73,9 @@ public class GartevoTests
         Assert.Equal(new[] { "KEY = 1", "OTHER = 2" }, gff.DecryptFile(sDir + "secret.bin", null, sKey));
         Assert.Null(gff.DecryptFile(sDir + "secret.bin", sDir + "out.txt", sKey));
         Assert.Equal("OTHER = 2", File.ReadAllLines(sDir + "out.txt")[1]);
+        // The encrypted file is released, and key bytes above 127 are not all turned into '?'.
+        new FileStream(sDir + "secret.bin", FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+        Assert.True(Enumerable.Range(0, 50).SelectMany(i => gff.GenerateKey()).Count(c => c == '?') < 40);
     }
 
     [Fact]
@@ -107,6 +110,17 @@ public class GartevoTests
         Assert.Equal(new object[] { "", "one", "", "three" }, oBox.Items.Cast<object>());
         gdbf.AddItemsComboBox(Table(), "id", "name", oBox, "id > 1");
         Assert.Equal(new object[] { "", "three [3]", "two [2]" }, oBox.Items.Cast<object>());
+        // Unsorted rows, a first id above 1, a repeated id and an empty table.
+        var oLate = Table();
+        oLate.Rows.RemoveAt(0);
+        oBox = new ComboBox();
+        gdbf.LoadComboBox(oLate, "id", "name", oBox);
+        Assert.Equal(new object[] { "", "", "two", "three" }, oBox.Items.Cast<object>());
+        oLate.Rows.Add(2, "deux");
+        gdbf.LoadComboBox(oLate, "id", "name", oBox);
+        Assert.Equal(5, oBox.Items.Count);
+        gdbf.LoadComboBox(oLate.Clone(), "id", "name", oBox);
+        Assert.Equal(new object[] { "" }, oBox.Items.Cast<object>());
     }
 
     [Fact]
@@ -120,6 +134,8 @@ public class GartevoTests
         Assert.Single(gdbf.FilterTable(oTable, "name = 'two'", "", oSrc));
         Assert.Single(oSrc);
         Assert.Equal(3, (int)gdbf.OrderTable(oTable, "id DESC")[0]["id"]);
+        string sFilter = gdbf.GetFilterStrTextBox(new TextBox { Text = "3" }, "name LIKE '%e%'", "id", true);
+        Assert.Equal("three", gdbf.FilterTable(oTable, sFilter).Single()["name"]);
     }
 
     [Fact]
@@ -190,7 +206,7 @@ public class GartevoTests
         Assert.Equal(oLog.Number + 1, new LogEventArgs("next").Number);
         Assert.True(new LogEventArgs(Source.Local, LogType.System, ObjType.NoType, 0, "X", 1, 0, Trigger.Log, Event.NA, "", "", "m", "", false).AlreadyShown);
         Assert.Throws<ArgumentException>(() => new LogEventArgs(DateTime.Today.ToString(), "Nowhere", "Device", "TC1", "1", "", "Connected", ""));
-        Assert.Throws<OverflowException>(() => new LogEventArgs(DateTime.Today.ToString(), "Server", "Device", "TC1", "40000", "", "Connected", ""));
+        Assert.Equal(40000, new LogEventArgs(DateTime.Today.ToString(), "Server", "Device", "TC1", "40000", "", "Connected", "").ObjectId);
         var oFirst = new Gartevo.Events.ErrorEventArgs("src", DateTime.Now, "m", "", null);
         Assert.Equal(oFirst.Number + 1, new Gartevo.Events.ErrorEventArgs("src", DateTime.Now, "m", "", null).Number);
     }

@@ -96,15 +96,15 @@ namespace Gartevo
             {
                 oCBox.Items.Clear();
                 oCBox.Items.Add("");   // first on empty
-                dr = oTable.Select("", sSort);
-                idNext = Convert.ToInt32(dr[0][sId]);
+                dr = oTable.Select("", string.IsNullOrEmpty(sSort) ? sId : sSort);
+                idNext = dr.Length > 0 ? Math.Min(Convert.ToInt32(dr[0][sId]), 1) : 0;
                 foreach (DataRow turno in dr)
                 {
                     if (Convert.ToInt32(turno[sId]) == idNext)
                         oCBox.Items.Insert(idNext, turno[sField].ToString());
                     else
                     {
-                        while (Convert.ToInt32(turno[sId]) != idNext)
+                        while (Convert.ToInt32(turno[sId]) > idNext)
                             oCBox.Items.Insert(idNext++, "");
 
                         oCBox.Items.Insert(idNext, turno[sField].ToString());
@@ -285,11 +285,14 @@ namespace Gartevo
             {
                 if (string.IsNullOrEmpty(strFilter))
                     if (bIsNr)
-                        strFilter = string.Format("{0} = {1}", strField, oBox.Text);
+                        strFilter = string.Format("{0} = '{1}'", strField, oBox.Text.Replace("'", "''"));
                     else
                         strFilter = string.Format("{0} LIKE '%{1}%'", strField, oBox.Text.Replace("'", "''"));
                 else
-                    strFilter = string.Format("{0} AND {1} LIKE '%{2}%'", strFilter, strField, oBox.Text.Replace("'", "''"));
+                    if (bIsNr)
+                        strFilter = string.Format("{0} AND {1} = '{2}'", strFilter, strField, oBox.Text.Replace("'", "''"));
+                    else
+                        strFilter = string.Format("{0} AND {1} LIKE '%{2}%'", strFilter, strField, oBox.Text.Replace("'", "''"));
             }
             return strFilter;
         }
@@ -305,7 +308,7 @@ namespace Gartevo
             foreach (DataRow iRow in oTable.Rows)
             {
                 sId = iRow["IdIcon"].ToString();
-                myByte = (byte[])iRow["Icon16"];
+                myByte = (byte[])iRow["Icon" + iType];
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(myByte);
                 im = System.Drawing.Image.FromStream(ms);
                 oList.Images.Add(sId, im);

@@ -23,10 +23,10 @@ namespace Gartevo
         {
             try
             {
+                if (oWriter != null)
+                    oWriter.Close();
                 if (File.Exists(sPath))
                 {
-                    if (oWriter != null)
-                        oWriter.Close();
                     System.IO.File.Delete(sPath);
                 }
                 oWriter = null;
@@ -62,6 +62,7 @@ namespace Gartevo
             catch (Exception e)
             {
                 Console.WriteLine("The process failed: {0}", e.ToString());
+                return false;
             }
             finally { }
             return true;
@@ -171,7 +172,7 @@ namespace Gartevo
             string sValue = "";
             try
             {
-                sLine = lLines.Find(item => item.IndexOf(sCode) > -1);
+                sLine = lLines.Find(item => item.IndexOf(sCode) > -1) ?? "";
                 sLine = sLine.Replace(@"""", "");
                 if (sLine.IndexOf("=") > -1)
                 {
@@ -206,7 +207,7 @@ namespace Gartevo
         public static string GenerateKey()
         {
             DESCryptoServiceProvider desCrypto = (DESCryptoServiceProvider)DES.Create();
-            return ASCIIEncoding.ASCII.GetString(desCrypto.Key);
+            return ASCIIEncoding.ASCII.GetString(Array.ConvertAll(desCrypto.Key, b => (byte)(b & 0x7F)));
         }
 
         public static void EncryptAndCloseFile(string sOutputFilename, string sKey, string sInputFilename)
@@ -259,6 +260,7 @@ namespace Gartevo
             //DES decryption transform on incoming bytes.
             CryptoStream cryptostreamDecr = new CryptoStream(fsread, desdecrypt, CryptoStreamMode.Read);
             string result = new StreamReader(cryptostreamDecr).ReadToEnd();
+            cryptostreamDecr.Close();
 
             if (!string.IsNullOrEmpty(sOutputFilename))
             {

@@ -153,8 +153,7 @@ namespace Gartevo.Events
             // ArgumentException.
             Src = (Source)Enum.Parse(typeof(Source), sSrc);
             miLogType = (LogType)Enum.Parse(typeof(LogType), sLogType);
-            // Convert.ToInt16 caps ObjectId at 32767 and throws OverflowException above that.
-            ObjectId = Convert.ToInt16(sObjId);
+            ObjectId = Convert.ToInt32(sObjId);
             ObjState = sObjState;
             ObjDen = sObjDen;
             miEvent = (Event)Enum.Parse(typeof(Event), sEvent);

@@ -3,11 +3,11 @@ using System;
 namespace Gartevo.Events
 {
     /// <summary>
-    /// Carries an operation command. OpCmd is private, so handlers cannot read it.
+    /// Carries an operation command for its handlers to read.
     /// </summary>
     public class SibuOpCmdEventArgs : EventArgs
     {
-        private OpCmd OpCmd { get; set; }
+        public OpCmd OpCmd { get; private set; }
 
         public SibuOpCmdEventArgs(OpCmd iOpCmd)
         {
