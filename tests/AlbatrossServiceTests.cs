@@ -167,6 +167,17 @@ public class AlbatrossServiceTests : IDisposable
             Field<Button>(oForm, "butSave").PerformClick();
             Assert.Contains("FLAPS_POSITIONS = \"20;50;70;95;120;145;170;195;220\"\r\n", File.ReadAllText("config.ini"));
 
+            // A second Prev click that waits while the first one paints is not taken at the top.
+            Exception oError = null;
+            System.Threading.ThreadExceptionEventHandler oOnError = (s, e) => oError = e.Exception;
+            Application.ThreadException += oOnError;
+            Button oPrev = Field<Button>(oForm, "butPrev");
+            oForm.BeginInvoke((Action)(() => oPrev.PerformClick()));
+            oPrev.PerformClick();
+            Application.ThreadException -= oOnError;
+            Assert.Null(oError);
+            Assert.Same(lImages[0], oPicture.Image);
+
             new GaugeCalibrationFrm().Show(null, Board.Den + "-03", ServoNo.ONE);
             var oAgain = Opened<GaugeCalibrationFrm>();
             Assert.NotSame(oForm, oAgain);
@@ -192,6 +203,15 @@ public class AlbatrossServiceTests : IDisposable
             string sCfg = File.ReadAllText("config.ini");
             Assert.Contains("@TEMP_POSITIONS = \"30;199\"\r\n", sCfg);
             Assert.Contains("FUEL_TEMP_POSITIONS = \"10;240\"\r\n", sCfg);
+
+            // A gauge with no pictures: its saved positions load and save, and Next stays off.
+            new GaugeCalibrationFrm().Show(null, Board.Den + "-03", ServoNo.ONE);
+            var oFuel = Opened<GaugeCalibrationFrm>();
+            Assert.Equal("010", Field<Label>(oFuel, "lbServo").Text);
+            Assert.False(Field<Button>(oFuel, "butNext").Enabled);
+            Scroll(Field<TrackBar>(oFuel, "trackBarServo01"), 11);
+            Field<Button>(oFuel, "butSave").PerformClick();
+            Assert.Contains("FUEL_TEMP_POSITIONS = \"11;240\"\r\n", File.ReadAllText("config.ini"));
         }
     }
 }

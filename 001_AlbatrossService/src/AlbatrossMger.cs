@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace AlbatrossService
 {
     /// <summary>
-    /// Opens a test window for an interface board and keeps every opened window in one static list,
+    /// Opens a test window for an interface board and keeps every open window in one static list,
     /// so all of them can be closed together from any instance.
     /// </summary>
     public class AlbatrossMger
@@ -22,6 +22,8 @@ namespace AlbatrossService
         //-----------------------------------------------------------------------
         public static void ShowSimCard( IWin32Window oOwner, SimCardBoardID iID, string sDen )
         {
+            // Windows closed since the last call leave the list.
+            mlWindowsList.RemoveAll( oForm => oForm.IsDisposed );
             // A board ID with no case here opens no window. Paired IDs share one form, which
             // receives the ID to tell the two board types apart.
             switch (iID)

@@ -39,7 +39,8 @@ namespace AlbatrossService
         }
 
         /// <summary>
-        /// Only FLAPS and TEMP set the Prev and Next limits in butPrev_Click and butNext_Click.
+        /// Only FLAPS and TEMP have pictures and set the Prev and Next limits in butPrev_Click and
+        /// butNext_Click; Next stays disabled for the others.
         /// </summary>
         private enum SelectedGauge : byte
         {
@@ -93,6 +94,7 @@ namespace AlbatrossService
 
                         case ServoNo.TWO:
                             miSelGauge = SelectedGauge.HBP;
+                            msCuGaugePos = gff.ReadLine(oCfgLinesList, "HBP_POSITIONS");
                             break;
                     }
                     break;
@@ -102,30 +104,37 @@ namespace AlbatrossService
                     {
                         case ServoNo.ONE:
                             miSelGauge = SelectedGauge.FUEL_TEMP;
+                            msCuGaugePos = gff.ReadLine(oCfgLinesList, "FUEL_TEMP_POSITIONS");
                             break;
 
                         case ServoNo.TWO:
                             miSelGauge = SelectedGauge.EGT;
+                            msCuGaugePos = gff.ReadLine(oCfgLinesList, "EGT_POSITIONS");
                             break;
 
                         case ServoNo.THREE:
                             miSelGauge = SelectedGauge.CABIN_CLIMB;
+                            msCuGaugePos = gff.ReadLine(oCfgLinesList, "CABIN_CLIMB_POSITIONS");
                             break;
 
                         case ServoNo.FOUR:
                             miSelGauge = SelectedGauge.DIFF_PRESS;
+                            msCuGaugePos = gff.ReadLine(oCfgLinesList, "DIFF_PRESS_POSITIONS");
                             break;
 
                         case ServoNo.FIVE:
                             miSelGauge = SelectedGauge.CABIN_ALT;
+                            msCuGaugePos = gff.ReadLine(oCfgLinesList, "CABIN_ALT_POSITIONS");
                             break;
 
                         case ServoNo.SIX:
                             miSelGauge = SelectedGauge.DUCT_PRESS_L;
+                            msCuGaugePos = gff.ReadLine(oCfgLinesList, "DUCT_PRESS_L_POSITIONS");
                             break;
 
                         case ServoNo.SEVEN:
                             miSelGauge = SelectedGauge.DUCT_PRESS_R;
+                            msCuGaugePos = gff.ReadLine(oCfgLinesList, "DUCT_PRESS_R_POSITIONS");
                             break;
 
                         case ServoNo.EIGHT:
@@ -135,6 +144,7 @@ namespace AlbatrossService
 
                         case ServoNo.ELEVEN:
                             miSelGauge = SelectedGauge.VALVE;
+                            msCuGaugePos = gff.ReadLine(oCfgLinesList, "VALVE_POSITIONS");
                             break;
                     }
                     break;
@@ -144,10 +154,13 @@ namespace AlbatrossService
                     {
                         case ServoNo.ONE:
                             miSelGauge = SelectedGauge.OXY_PRESS;
+                            msCuGaugePos = gff.ReadLine(oCfgLinesList, "OXY_POSITIONS");
                             break;
                     }
                     break;
             }  //switch
+            // Only flaps and temp have pictures to step through.
+            butNext.Enabled = imagesList != null;
 
             // The list is filled and the slider moved only when a saved position string was read
             // for this gauge. Assigning a value outside 0..255 to the track bar throws
@@ -339,9 +352,6 @@ namespace AlbatrossService
             miCuPos--;
             pictureBox1.Image = imagesList[miCuPos];
 
-            // Lets the new picture paint before the servo command below is sent.
-            Application.DoEvents();
-
             switch (miSelGauge)
             {
                 case SelectedGauge.FLAPS:
@@ -353,6 +363,10 @@ namespace AlbatrossService
                         butPrev.Enabled = false;
                     break;
             }  // switch
+
+            // Lets the new picture paint before the servo command below is sent. Prev is already
+            // disabled at the first position, so a second click waiting here cannot pass it.
+            Application.DoEvents();
 
             butNext.Enabled = true;
 
@@ -403,7 +417,8 @@ namespace AlbatrossService
         //-----------------------------------------------------------------------
         private void trackBarServo01_Scroll(object sender, EventArgs e)
         {
-            butSave.Enabled = true;
+            // A servo with no gauge has no positions to save.
+            butSave.Enabled = GaugePosList.Count > 0;
             lbServo.Text = trackBarServo01.Value.ToString("000");
             ServosDaughter oServosBoard = (ServosDaughter)SimCardsMger.Find(msModDen);
             // The track bar range is 0..255, so this byte cast keeps the exact value.
