@@ -39,7 +39,7 @@ public class BralaViaTests
         Assert.Equal(2, oSwitch.SwithPos().PinNo);
         var oThree = new ToggleSwitch(Comp((byte)SwitchType.ON_OFF_ON));
         Assert.Equal(new[] { (byte)CompPinDen._1, (byte)CompPinDen._2, (byte)CompPinDen.GND }, Dens(oThree));
-        Assert.Throws<NullReferenceException>(() => oThree.IsON());
+        Assert.False(oThree.IsON());
         Assert.Throws<NullReferenceException>(() => oThree.SetPinState((byte)CompPinDen.ON, true));
     }
 

@@ -46,7 +46,7 @@ namespace BralaVia
             string sText = "";
             sText = msTextLine1;
             if (!string.IsNullOrEmpty(msTextLine2))
-                sText = sText + " /n" + msTextLine2;
+                sText = sText + System.Environment.NewLine + msTextLine2;
 
             return sText;
         }

@@ -54,12 +54,13 @@ namespace BralaVia
         }
 
         /// <summary>
-        /// This reads the State of the pin whose Den is ON. Pin State starts true.
+        /// This reads the State of the pin whose Den is ON. Pin State starts true. A three-pin
+        /// switch has no ON pin and answers false.
         /// </summary>
         public override bool IsON()
         {
             if (PinsList != null)
-                return FindPinByDen((byte)CompPinDen.ON).State;
+                return FindPinByDen((byte)CompPinDen.ON)?.State ?? false;
             else
                 return false;
         }
