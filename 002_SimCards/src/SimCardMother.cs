@@ -251,6 +251,7 @@ namespace SimCards
 				MotherBoardIP = e.Address;
 				Den = receiveBytes[2].ToString("X2") + receiveBytes[3].ToString("X2");
 				FullDen = "SimCard SC-MB" + Den;
+				if (moListener != null) moListener.Close();
 				moListener = new UdpClient();
 				moGroupEp = new IPEndPoint(MotherBoardIP, SimCardsMger.ClientPort);
 			}
@@ -939,7 +940,8 @@ namespace SimCards
 					// character can never get one here.
 					bValArray[iPointPos] = (byte)(bValArray[iPointPos] | 128);
 				}
-				Array.Copy(bValArray, 0, MsgBytes, (iDispIndex + 4), bValArray.Length);
+				// Digits past the last of the group's eight are dropped.
+				Array.Copy(bValArray, 0, MsgBytes, (iDispIndex + 4), Math.Min(bValArray.Length, 9 - iDispIndex));
 
 				bytesSent = Send(MsgBytes);
 				Byte[] bBytes = new byte[10];
@@ -965,7 +967,7 @@ namespace SimCards
 				byte[] MsgBytes = CreateDispTel(bKeepPrevValInGroup, GetGroup(iFirstDispNr));
 				MsgBytes[4] = GetGroup(iFirstDispNr);
 				int iDispIndex = GetDispNr(iFirstDispNr);
-				Array.Copy(bytesDisplays, 0, MsgBytes, (iDispIndex + 4), bytesDisplays.Length);
+				Array.Copy(bytesDisplays, 0, MsgBytes, (iDispIndex + 4), Math.Min(bytesDisplays.Length, 9 - iDispIndex));
 				bytesSent = Send(MsgBytes);
 				Array.Copy(MsgBytes, 4, GetCuDispBytes(GetGroup(iFirstDispNr)), 0, 10);
 			}

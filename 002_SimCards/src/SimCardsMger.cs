@@ -304,8 +304,8 @@ namespace SimCards
         }
 
         /// <summary>
-        /// Unsubscribes every handler that CreateMotherBoard attached, then closes the board. It
-        /// does not remove the board from mlMotherBoards, and it always returns false.
+        /// Unsubscribes every handler that CreateMotherBoard attached, then closes the board and
+        /// removes it from mlMotherBoards. It always returns false.
         /// </summary>
         public static bool DeleteMotherBoard(SimCardMother oSC)
         {
@@ -325,6 +325,7 @@ namespace SimCards
                 oSC.LogMessage -= OnLogMessage;
 
                 oSC.Close();
+                mlMotherBoards.Remove(oSC);
                 oSC = null;
             }
             catch (SocketException e)
@@ -457,8 +458,7 @@ namespace SimCards
         {
             int iSentBytes = 0;
 
-            // The work runs on a background task that is never awaited, so the method returns
-            // before the task can write iSentBytes. Callers get 0 in practice.
+            // The work runs on a background task, which is waited for before iSentBytes is returned.
             var task = System.Threading.Tasks.Task.Run(async () =>
             {
 
@@ -493,7 +493,7 @@ namespace SimCards
                     }
                 }
             });
-            // This is read straight after the task starts, so it does not wait for the sends.
+            task.Wait();
             return (iSentBytes);
         }
 
@@ -522,7 +522,7 @@ namespace SimCards
                 }
             });
 
-            // Returns without waiting for the task, so this is normally 0.
+            task.Wait();
             return(iSentBytes);
         }
 
@@ -726,7 +726,7 @@ namespace SimCards
                 }
             });
 
-            // Returns before the task has sent, so this is normally 0.
+            task.Wait();
             return (iSentBytes);
             
         }
@@ -812,14 +812,13 @@ namespace SimCards
                         // All servos on the board are switched on before each single value is
                         // sent. The last argument, 0, is passed as is.
                         oSevosSC.ActivateAllServos(true);
-                        oSevosSC.SendServo(iServo, iVal, 0);
+                        iRet = oSevosSC.SendServo(iServo, iVal, 0);
                     }
 
                 }
             });
 
-            // iRet is never assigned, so this method always returns 0 no matter what the task
-            // sends.
+            task.Wait();
             return (iRet);
             
         }
@@ -840,12 +839,11 @@ namespace SimCards
                     foreach (ServosDaughter oSevosSC in oServosList)
                     {
                         oSevosSC.ActivateAllServos(true);
-                        oSevosSC.SendServo(iServo, iVal, 0);
+                        iRet = oSevosSC.SendServo(iServo, iVal, 0);
                     }
                 }
             }
 
-            // iRet is never assigned, so this always returns 0.
             return (iRet);
 
         }
@@ -938,6 +936,7 @@ namespace SimCards
                 // Send the ping and store the reply.                                
 
                 PingReply reply = pingSender.Send(sIP, timeout, buffer, options);
+                pingSender.Dispose();
 
                 if (reply.Status == IPStatus.Success)
                     return true;
@@ -1006,17 +1005,18 @@ namespace SimCards
             pProcess.Start();
             // Get the result
             string cmdOutput = pProcess.StandardOutput.ReadToEnd();
+            pProcess.WaitForExit();
+            pProcess.Close();
             // See what we get back.
             string[] substrings = cmdOutput.Split('-');
 
-            // With fewer than eight '-' separated parts there was no hyphenated MAC in the output,
+            // With fewer than nine '-' separated parts there was no hyphenated MAC in the output,
             // and the method answers "OWN Machine" in place of an address.
-            if (substrings.Length >= 8)
+            if (substrings.Length >= 9)
             {
                 // Takes the MAC out of the arp output by splitting on '-': the last two characters
                 // of part 3 are the first octet, parts 4 to 7 are the middle octets, and the first
-                // two characters of part 8 are the last octet. This needs at least nine parts,
-                // while the check only asks for eight.
+                // two characters of part 8 are the last octet.
                 macAddress = substrings[3].Substring(Math.Max(0, substrings[3].Length - 2)) + "-" + substrings[4] + "-" + substrings[5] + "-" + substrings[6] + "-" + substrings[7] + "-" + substrings[8].Substring(0, 2);
                 return macAddress;
             }
@@ -1045,10 +1045,9 @@ namespace SimCards
         {
             if (mlMotherBoards != null)
             {
-                foreach (SimCardMother oScard in mlMotherBoards)
+                foreach (SimCardMother oScard in mlMotherBoards.ToArray())
                 {
-                    // Boards are closed but stay in mlMotherBoards, so this loop does not change
-                    // the list while iterating it.
+                    // Each board leaves mlMotherBoards as it is deleted, so this loop walks a copy.
                     DeleteMotherBoard(oScard);
                 }
             }
