@@ -17,10 +17,10 @@ namespace BralaVia
             Class = CompClass.DigOutputs;
             PinsQuant = 2;
 
-            // Subtype 2 is the only one that gets a third pin; all others keep two.
+            // The Dual subtype is the only one that gets a third pin; all others keep two.
             switch (strComp.SubypeId)
             {
-                case 2:
+                case (byte)AnnType.Dual:
                     PinsQuant = 3;
                     break;
             }
@@ -29,14 +29,14 @@ namespace BralaVia
 
             byte PinNo =1;
 
-            PinsList.Add(new CompPin(PinNo++, 9, ""));
-            PinsList.Add(new CompPin(PinNo++, 10, ""));
+            PinsList.Add(new CompPin(PinNo++, (byte)CompPinDen.Anode, ""));
+            PinsList.Add(new CompPin(PinNo++, (byte)CompPinDen.Cathode, ""));
 
             if (PinsQuant > 2)
             {
-                // The third pin repeats type 9 of pin 1, so FindPinByDen on 9 returns pin 1, not
-                // pin 3.
-                PinsList.Add(new CompPin(PinNo++, 9, ""));
+                // The third pin repeats the Anode of pin 1, so FindPinByDen on Anode returns pin 1,
+                // not pin 3.
+                PinsList.Add(new CompPin(PinNo++, (byte)CompPinDen.Anode, ""));
             }
 
         }

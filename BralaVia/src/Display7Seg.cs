@@ -105,7 +105,7 @@ namespace BralaVia
         }
 
         /// <summary>
-        /// Several pins can share a Den (the repeated 22 or 18 values in the display lists), so
+        /// Several pins can share a Den (the repeated Disp1 or SegF in the display lists), so
         /// only the first is returned.
         /// </summary>
         public CompPin FindPinByDen(byte iPinDen)
@@ -215,17 +215,17 @@ namespace BralaVia
                 case (byte)MicromSubtype.Display_7S_1_diggit_with_dp_and_mark:
                     {
                         iPinNo = 1;
-                        PinsList.Add(new CompPin(iPinNo++, 22, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 18, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 19, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 17, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 16, ""));
-                        // Den 22 appears twice (pins 1 and 6), so lookups by Den reach pin 1 only.
-                        PinsList.Add(new CompPin(iPinNo++, 22, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 20, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 15, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 14, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 13, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp1, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegF, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegG, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegE, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegD, ""));
+                        // Disp1 appears twice (pins 1 and 6), so lookups by Den reach pin 1 only.
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp1, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.DP, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegC, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegB, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegA, ""));
                       
                         break;
                     }
@@ -233,35 +233,35 @@ namespace BralaVia
                 case (byte)MicromSubtype.Display_7S_2_diggits_rood:
                     {
                         iPinNo = 1;
-                        PinsList.Add(new CompPin(iPinNo++, 19, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 18, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 22, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 17, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 16, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 20, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 15, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 22, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 14, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 13, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegG, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegF, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp1, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegE, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegD, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.DP, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegC, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp1, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegB, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegA, ""));
 
                         break;
                     }
                 case (byte)MicromSubtype.Display_Num_4_diggits:
                     {
                         iPinNo = 1;
-                        PinsList.Add(new CompPin(iPinNo++, 17, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 16, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 20, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 15, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 19, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 25, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 26, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 14, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 24, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 23, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 18, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 13, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 22, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegE, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegD, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.DP, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegC, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegG, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp4, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp5, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegB, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp3, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp2, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegF, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegA, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp1, ""));
 
                         break;
                     }
@@ -269,57 +269,57 @@ namespace BralaVia
                 case (byte)MicromSubtype.Display_LCD_Alfanum_4_diggits:
                     {
                         iPinNo = 1;
-                        PinsList.Add(new CompPin(iPinNo++, 22, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 23, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 24, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 17, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 16, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 15, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 20, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 27, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 26, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 25, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 19, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 14, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 13, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 18, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp1, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp2, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp3, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegE, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegD, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegC, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.DP, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp6, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp5, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp4, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegG, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegB, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegA, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegF, ""));
 
                         break;
                     }
                 case (byte)MicromSubtype.Display_Num_8_diggits:
                     {
                         iPinNo = 1;
-                        PinsList.Add(new CompPin(iPinNo++, 17, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 23, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 24, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 16, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 20, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 27, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 26, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 18, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 13, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 25, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 19, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 15, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 14, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 22, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegE, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp2, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp3, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegD, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.DP, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp6, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp5, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegF, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegA, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp4, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegG, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegC, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegB, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp1, ""));
 
                         break;
                     }
                 case (byte)MicromSubtype.Display_Num_6_diggits:
                     {
                         iPinNo = 1;
-                        PinsList.Add(new CompPin(iPinNo++, 17, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 16, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 20, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 15, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 19, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 14, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 24, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 23, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 18, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 13, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 22, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegE, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegD, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.DP, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegC, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegG, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegB, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp3, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp2, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegF, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegA, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp1, ""));
 
                         break;
                     }
@@ -332,21 +332,21 @@ namespace BralaVia
                 case (byte)MicromSubtype.Display_Num_8_diggits_dp:
                     {
                         iPinNo = 1;
-                        PinsList.Add(new CompPin(iPinNo++, 22, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 23, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 16, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 17, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 24, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 20, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 25, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 18, ""));
-                        // Den 18 repeats on pins 8 and 9; this branch adds 13 pins though 16 was
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp1, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp2, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegD, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegE, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp3, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.DP, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.Disp4, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegF, ""));
+                        // SegF repeats on pins 8 and 9; this branch adds 13 pins though 16 was
                         // set as the quantity.
-                        PinsList.Add(new CompPin(iPinNo++, 18, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 15, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 13, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 19, ""));
-                        PinsList.Add(new CompPin(iPinNo++, 14, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegF, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegC, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegA, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegG, ""));
+                        PinsList.Add(new CompPin(iPinNo++, (byte)CompPinDen.SegB, ""));
 
                         break;
                     }

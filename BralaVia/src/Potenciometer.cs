@@ -13,7 +13,7 @@ namespace BralaVia
 		public Potenciometer(msComponent strComp)
 			: base(strComp)
 		{
-			// Pins 1 and 3 use Den 1 and 2, and the middle pin 2 uses Den 12.
+			// Pins 1 and 3 are GND and 5V, and the middle pin 2 is the wiper W.
 			Type = CompType.Pot;
 			Class = CompClass.AnalogInps;
 			PinsQuant = 3;
@@ -21,9 +21,9 @@ namespace BralaVia
 			PinsList = new List<CompPin>();
 
 			byte PinNo =1;
-			PinsList.Add(new CompPin(PinNo++, 1, ""));
-			PinsList.Add(new CompPin(PinNo++, 12, ""));
-			PinsList.Add(new CompPin(PinNo++, 2, ""));
+			PinsList.Add(new CompPin(PinNo++, (byte)CompPinDen.GND, ""));
+			PinsList.Add(new CompPin(PinNo++, (byte)CompPinDen.W, ""));
+			PinsList.Add(new CompPin(PinNo++, (byte)CompPinDen._5V, ""));
 
 		}
 	}

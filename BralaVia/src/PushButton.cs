@@ -33,9 +33,9 @@ namespace BralaVia
             PinsList = new List<CompPin>();
 
             byte PinNo =1;
-            // Den 1 and 5 are the keys SetPinState matches, not the pin numbers 1 and 2.
-            PinsList.Add(new CompPin(PinNo++,1, ""));
-            PinsList.Add(new CompPin(PinNo++, 5, ""));
+            // GND and ON are the Dens SetPinState matches, not the pin numbers 1 and 2.
+            PinsList.Add(new CompPin(PinNo++, (byte)CompPinDen.GND, ""));
+            PinsList.Add(new CompPin(PinNo++, (byte)CompPinDen.ON, ""));
 
         }
 

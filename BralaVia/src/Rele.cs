@@ -21,9 +21,9 @@ namespace BralaVia
             PinsList = new List<CompPin>();
 
             byte PinNo = 1;
-            // Pin 1 carries Den 2 and pin 2 carries Den 1, so pin number and Den are swapped here.
-            PinsList.Add(new CompPin(PinNo++, 2, ""));
-            PinsList.Add(new CompPin(PinNo++, 1, ""));
+            // Pin 1 is 5V and pin 2 is GND.
+            PinsList.Add(new CompPin(PinNo++, (byte)CompPinDen._5V, ""));
+            PinsList.Add(new CompPin(PinNo++, (byte)CompPinDen.GND, ""));
         }
     }
 }

@@ -97,11 +97,10 @@ namespace BralaVia.Connectors
             base(sDen, sDescrip, iPinsQuant, IOPinsQuant)
         {
 
-            // j starts at position 4. IDC pins 9, 19, 29 and 39 move it to 2, and pins 10, 20, 30
-            // and 40 move it to 1.
-            byte j = 4; //set pin from position 4
+            // Every pin is an IO Pin, except IDC pins 9, 19, 29 and 39, which are 5V, and pins 10,
+            // 20, 30 and 40, which are GND.
+            byte j;
             SubType = iSubtypeId;
-            CompPin oCuPin;
             for (byte i = 1; i <= iPinsQuant; i++)
             {
                 j = (byte)CompPinDen.Pin;
@@ -109,13 +108,12 @@ namespace BralaVia.Connectors
                 {
                     case (byte)ConnSubtype.IDC:
                         if (i == 9 || i == 19 || i == 29 || i == 39)
-                            j = 2;
+                            j = (byte)CompPinDen._5V;
                         if (i == 10 || i == 20 || i == 30 || i == 40)
-                            j = 1;
+                            j = (byte)CompPinDen.GND;
                         break;
                 }
-                oCuPin = new CompPin(i, j, "");
-                PinsList.Add(oCuPin);
+                PinsList.Add(new CompPin(i, j, ""));
             }
         }
     }
@@ -129,11 +127,9 @@ namespace BralaVia.Connectors
         public ScrewTerminalBlock(string sDen, string sDescrip, int iPinsQuant, int IOPinsQuant) :
             base(sDen, sDescrip, iPinsQuant, IOPinsQuant)
         {
-            CompPin oCuPin;
             for (byte i = 1; i <= iPinsQuant; i++)
             {
-                oCuPin = new CompPin(i, (byte)CompPinDen.Pin, "");
-                PinsList.Add(oCuPin);
+                PinsList.Add(new CompPin(i, (byte)CompPinDen.Pin, ""));
             }
         }
     }
