@@ -12,8 +12,8 @@ namespace SimCards
 	/// </summary>
 	public abstract class SimCard
 	{
-		protected UdpClient moListener;
-		protected IPEndPoint moGroupEp;
+		protected UdpClient moSendClient;
+		protected IPEndPoint moBoardEp;
 		protected List<BoardConnector> mlBoardConnectors = new List<BoardConnector>();
 
 		public string Owner { get; set; }
@@ -37,9 +37,9 @@ namespace SimCards
 		/// </summary>
 		public virtual int Send(byte[] bytesToSend)
 		{
-			if (moListener == null) return 0;
+			if (moSendClient == null) return 0;
 			if (ShowMessInConsole) Console.WriteLine("Sent: {0}", PrintBytes(bytesToSend));
-			return moListener.Send(bytesToSend, bytesToSend.Length, moGroupEp);
+			return moSendClient.Send(bytesToSend, bytesToSend.Length, moBoardEp);
 		}
 
 		/// <summary>
@@ -117,8 +117,8 @@ namespace SimCards
 
 		public virtual bool Close()
 		{
-			moListener?.Close();
-			moListener = null;
+			moSendClient?.Close();
+			moSendClient = null;
 			return true;
 		}
 	}

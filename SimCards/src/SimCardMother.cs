@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
-using System.Text;
 using System.Linq;
 using System.Threading;
 
@@ -251,9 +250,9 @@ namespace SimCards
 				MotherBoardIP = e.Address;
 				Den = receiveBytes[2].ToString("X2") + receiveBytes[3].ToString("X2");
 				FullDen = "SimCard SC-MB" + Den;
-				if (moListener != null) moListener.Close();
-				moListener = new UdpClient();
-				moGroupEp = new IPEndPoint(MotherBoardIP, SimCardsMger.ClientPort);
+				if (moSendClient != null) moSendClient.Close();
+				moSendClient = new UdpClient();
+				moBoardEp = new IPEndPoint(MotherBoardIP, SimCardsMger.ClientPort);
 			}
 		}
 
@@ -359,7 +358,6 @@ namespace SimCards
 				{
 					Byte[] receiveBytes = moUdpClient.EndReceive(ar, ref ipReceiveEP);
 
-					string returnData = Encoding.ASCII.GetString(receiveBytes);
 					if (ShowMessInConsole) Console.WriteLine("Received: {0}", PrintBytes(receiveBytes));
 					// Set host ip
 					if (MotherBoardIP.ToString() != ipReceiveEP.Address.ToString())
@@ -529,9 +527,9 @@ namespace SimCards
 				// clear bit with a registered daughter removes it. Bits 4 and 7 are ignored.
 				foreach (bool bBit in moCuDaughterBits)
 				{
-					switch (i)
+					switch ((DaughterPos)i)
 					{
-						case 0:
+						case DaughterPos.Out64_1:
 							{
 								oSmDaug = FindDaughter(SimCardBoardID.Out64_1);
 								if ((oSmDaug == null) & (bBit))
@@ -547,7 +545,7 @@ namespace SimCards
 								}
 								break;
 							}
-						case 1:
+						case DaughterPos.Out64_2:
 							{
 								oSmDaug = FindDaughter(SimCardBoardID.Out64_2);
 								if ((oSmDaug == null) & (bBit))
@@ -563,7 +561,7 @@ namespace SimCards
 								}
 								break;
 							}
-						case 2:
+						case DaughterPos.Servos14:
 							{
 								oSmDaug = FindDaughter(SimCardBoardID.Servos14);
 								if ((oSmDaug == null) & (bBit))
@@ -579,7 +577,7 @@ namespace SimCards
 								}
 								break;
 							}
-						case 3:
+						case DaughterPos.Displays32_1:
 							{
 								oSmDaug = FindDaughter(SimCardBoardID.Displays32_1);
 								if ((oSmDaug == null) & (bBit))
@@ -595,7 +593,7 @@ namespace SimCards
 								}
 								break;
 							}
-						case 5:
+						case DaughterPos.ADC11:
 							{
 								oSmDaug = FindDaughter(SimCardBoardID.AnalogInp11);
 								if ((oSmDaug == null) & (bBit))
@@ -611,7 +609,7 @@ namespace SimCards
 								}
 								break;
 							}
-						case 6:
+						case DaughterPos.Displays32_2:
 							{
 								oSmDaug = FindDaughter(SimCardBoardID.Displays32_2);
 								if ((oSmDaug == null) & (bBit))
@@ -719,14 +717,14 @@ namespace SimCards
 
 		public Int32 GetPotVal(Byte iPot)
 		{
-			byte[] FirstThree;
+			byte[] PotBytes;
 
 			// iPot is a byte offset into the analog bytes, not a pot number. Two bytes are read
 			// little-endian: bytes 0x34, 0x12 give 0x1234 = 4660.
-			FirstThree = miCuAnalogInputsBytes.Skip(iPot).Take(2).ToArray();
-			BitArray FirstThreeBits = new BitArray(FirstThree);
+			PotBytes = miCuAnalogInputsBytes.Skip(iPot).Take(2).ToArray();
+			BitArray PotBits = new BitArray(PotBytes);
 			//  convert bitarray to int
-			return getIntFromBitArray(FirstThreeBits);
+			return getIntFromBitArray(PotBits);
 		}
 
 		/// <summary>
@@ -752,13 +750,11 @@ namespace SimCards
 			moCuDigOutputBits.Set(iOutNr - 1, bVal);
 			// The 64 bits fill bytes 0–7 of the 10-byte block, and the last two stay zero.
 			moCuDigOutputBits.CopyTo(bOutputsBytes, 0);
-			byte[] Header = ConsS.SCTEL_HEAD;
-			Header.CopyTo(MsgBytes, 0);
+			ConsS.SCTEL_HEAD.CopyTo(MsgBytes, 0);
 			MsgBytes[2] = (byte)ID;
 			MsgBytes[3] = iOutsType;
 			bOutputsBytes.CopyTo(MsgBytes, 4);
-			byte[] bFooter = ConsS.SCTEL_FOOT;
-			bFooter.CopyTo(MsgBytes, 14);
+			ConsS.SCTEL_FOOT.CopyTo(MsgBytes, 14);
 
 			return MsgBytes;
 		}
@@ -770,13 +766,11 @@ namespace SimCards
 			// copied from byte 4. Anything past 10 bytes lands where the footer is written next.
 			moCuDigOutputBits = new BitArray(bytesToSend.Skip(0).Take(8).ToArray());
 			moPrevDigOutputBits = moCuDigOutputBits;
-			byte[] Header = ConsS.SCTEL_HEAD;
-			Header.CopyTo(MsgBytes, 0);
+			ConsS.SCTEL_HEAD.CopyTo(MsgBytes, 0);
 			MsgBytes[2] = (byte)ID;
 			MsgBytes[3] = iOutsType;
 			bytesToSend.CopyTo(MsgBytes, 4);
-			byte[] bFooter = ConsS.SCTEL_FOOT;
-			bFooter.CopyTo(MsgBytes, 14);
+			ConsS.SCTEL_FOOT.CopyTo(MsgBytes, 14);
 
 			return MsgBytes;
 		}
@@ -792,19 +786,17 @@ namespace SimCards
 				if (bKeepPrevValInGroup) bDisplaysBytes = GetCuDispBytes(iGroup);
 				else bDisplaysBytes = new byte[10];
 				if (bDisplaysBytes == null) bDisplaysBytes = new byte[10];
-				byte[] Header = ConsS.SCTEL_HEAD;
-				Header.CopyTo(MsgBytes, 0);
+				ConsS.SCTEL_HEAD.CopyTo(MsgBytes, 0);
 				MsgBytes[2] = (byte)ID;
-				// Type 1 marks a display telegram. Byte 4 is the group selector, bytes 5–12 the
-				// eight digit slots, and byte 13 the brightness.
-				MsgBytes[3] = 1;
+				// Type Display marks a display telegram. Byte 4 is the group selector, bytes 5–12
+				// the eight digit slots, and byte 13 the brightness.
+				MsgBytes[3] = (byte)OutType.Display;
 				//  MsgBytes[5] - MsgBytes[12] displays
 				bDisplaysBytes.CopyTo(MsgBytes, 4);
 				//  MsgBytes[13] display brightness
 				MsgBytes[13] = DisplaysBrightness;
 				//  MsgBytes[14] - MsgBytes[27] Footer
-				byte[] bFooter = ConsS.SCTEL_FOOT;
-				bFooter.CopyTo(MsgBytes, 14);
+				ConsS.SCTEL_FOOT.CopyTo(MsgBytes, 14);
 			}
 			catch (Exception e)
 			{
@@ -835,9 +827,7 @@ namespace SimCards
 
 		public int SendDigOut(int iOutNr, bool bVal)
 		{
-			int bytesSent = 0;
-			bytesSent = Send((byte)0, iOutNr, bVal);
-			return bytesSent;
+			return Send((byte)OutType.DigOut, iOutNr, bVal);
 		}
 
 		/// <summary>
@@ -859,9 +849,9 @@ namespace SimCards
 			if (bVal) iDigBits = ConsS.DIGOUTS_ALLON;
 			else iDigBits = ConsS.DIGOUTS_ALLOFF;
 
-			// Sends the whole preset block as output type 0, which also replaces the cached output
-			// bits.
-			bytesSent = Send(0, iDigBits);
+			// Sends the whole preset block as output type DigOut, which also replaces the cached
+			// output bits.
+			bytesSent = Send((byte)OutType.DigOut, iDigBits);
 			return bytesSent;
 		}
 
@@ -907,7 +897,7 @@ namespace SimCards
 				// An empty conversion result sends the telegram with the digit unchanged.
 				if (bValArray.Length != 0)
 				{
-					if (bPoint) bValArray[0] = (byte)((int)bValArray[0] | 128);
+					if (bPoint) bValArray[0] |= 128;
 					MsgBytes[iDispIndex + 4] = bValArray[0];
 				}
 
@@ -996,7 +986,7 @@ namespace SimCards
 				if (bPoints) iVal |= 128;
 				// The template is built from group 1's cache. In keep mode the value is ORed onto
 				// those segments, and the same bytes are then sent to every group.
-				byte[] MsgBytes = CreateDispTel(bKeepPrevValInGroup, 1); ;
+				byte[] MsgBytes = CreateDispTel(bKeepPrevValInGroup, (byte)SimCardDispGroup.Group1);
 				// Indexes 5–12 are the eight digit slots of the telegram.
 				for (Int32 i = 5; i < 13; i++)
 				{

@@ -198,8 +198,6 @@ namespace SimCards
 
         public static SimCardMother FindByOwner(string sOwner)
         {
-            SimCardMother oSimCons = null;
-
             if (!String.IsNullOrEmpty(sOwner))
             {
                 if (mlMotherBoards != null)
@@ -807,12 +805,12 @@ namespace SimCards
                 {
                     List<SimCardDaughter> oServosList = oSC.DaughtersList.FindAll(item => item.ID == SimCardBoardID.Servos14);
 
-                    foreach (ServosDaughter oSevosSC in oServosList)
+                    foreach (ServosDaughter oServosSC in oServosList)
                     {
                         // All servos on the board are switched on before each single value is
                         // sent. The last argument, 0, is passed as is.
-                        oSevosSC.ActivateAllServos(true);
-                        iRet = oSevosSC.SendServo(iServo, iVal, 0);
+                        oServosSC.ActivateAllServos(true);
+                        iRet = oServosSC.SendServo(iServo, iVal, 0);
                     }
 
                 }
@@ -836,10 +834,10 @@ namespace SimCards
                 {
                     List<SimCardDaughter> oServosList = oSC.DaughtersList.FindAll(item => item.ID == SimCardBoardID.Servos14);
 
-                    foreach (ServosDaughter oSevosSC in oServosList)
+                    foreach (ServosDaughter oServosSC in oServosList)
                     {
-                        oSevosSC.ActivateAllServos(true);
-                        iRet = oSevosSC.SendServo(iServo, iVal, 0);
+                        oServosSC.ActivateAllServos(true);
+                        iRet = oServosSC.SendServo(iServo, iVal, 0);
                     }
                 }
             }
