@@ -79,8 +79,7 @@ namespace AlbatrossService
 
             GaugePosList = new List<int>();
 
-            List<string> oCfgLinesList = new List<string>();
-            oCfgLinesList = File.ReadLines("config.ini").ToList<string>();
+            List<string> oCfgLinesList = File.ReadLines("config.ini").ToList();
 
             switch (msMod)
             {
@@ -377,7 +376,7 @@ namespace AlbatrossService
             ServosDaughter oServosBoard = (ServosDaughter)SimCardsMger.Find(msModDen);
             // The saved value is cast to byte, so anything above 255 wraps; for example, 300
             // becomes 44.
-            int iError = oServosBoard.SendServo(miServoNo, (byte)GaugePosList[miCuPos], 0);
+            oServosBoard.SendServo(miServoNo, (byte)GaugePosList[miCuPos], 0);
         }
 
         //-----------------------------------------------------------------------
@@ -411,7 +410,7 @@ namespace AlbatrossService
 
             // Control Actuator
             ServosDaughter oServosBoard = (ServosDaughter)SimCardsMger.Find(msModDen);
-            int iError = oServosBoard.SendServo(miServoNo, (byte)GaugePosList[miCuPos], 0);
+            oServosBoard.SendServo(miServoNo, (byte)GaugePosList[miCuPos], 0);
         }
 
         //-----------------------------------------------------------------------
@@ -422,7 +421,7 @@ namespace AlbatrossService
             lbServo.Text = trackBarServo01.Value.ToString("000");
             ServosDaughter oServosBoard = (ServosDaughter)SimCardsMger.Find(msModDen);
             // The track bar range is 0..255, so this byte cast keeps the exact value.
-            int iError = oServosBoard.SendServo(miServoNo, (byte)trackBarServo01.Value, 0);
+            oServosBoard.SendServo(miServoNo, (byte)trackBarServo01.Value, 0);
         }
 
         //---------------------------------------------------------------

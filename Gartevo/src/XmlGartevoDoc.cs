@@ -75,7 +75,6 @@ namespace Gartevo
             else if (e.Severity == XmlSeverityType.Error)
             {
                 MessageBox.Show("The following critical validation errors occurred: " + e.Message);
-                var oType = sender.GetType();
             }
         }
     }

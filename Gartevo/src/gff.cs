@@ -55,7 +55,7 @@ namespace Gartevo
                 }
 
                 // Create the directory it does not exist.
-                DirectoryInfo di = Directory.CreateDirectory(sPath);
+                Directory.CreateDirectory(sPath);
                 Console.WriteLine("The directory was created successfully at {0}.", Directory.GetCreationTime(sPath));
 
             }
@@ -148,7 +148,6 @@ namespace Gartevo
 
                 BinaryReader br = new BinaryReader(fs);
 
-                long numBytes = new System.IO.FileInfo(sFileName).Length;
                 // Create a byte array of file length
                 fileData = br.ReadBytes((int)fs.Length);
                 fs.Close();

@@ -144,7 +144,7 @@ namespace Gartevo.Events
             Number = Seq++;
             // The date is parsed with the current culture, so stored text must match that
             // culture's format.
-            Date = Convert.ToDateTime(sDate); ;
+            Date = Convert.ToDateTime(sDate);
             ToBeShown = true;
             AlreadyShown = false;
             AlreadySavedInDB = true;
