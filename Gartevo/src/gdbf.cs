@@ -89,7 +89,6 @@ namespace Gartevo
         public static void LoadComboBox(DataTable oTable, string sId, string sField, ComboBox oCBox, string sSort = "")
         {
             DataRow[] dr;
-            int iid = 0;
             int idNext = 0;
 
             try
@@ -98,16 +97,16 @@ namespace Gartevo
                 oCBox.Items.Add("");   // first on empty
                 dr = oTable.Select("", string.IsNullOrEmpty(sSort) ? sId : sSort);
                 idNext = dr.Length > 0 ? Math.Min(Convert.ToInt32(dr[0][sId]), 1) : 0;
-                foreach (DataRow turno in dr)
+                foreach (DataRow oRow in dr)
                 {
-                    if (Convert.ToInt32(turno[sId]) == idNext)
-                        oCBox.Items.Insert(idNext, turno[sField].ToString());
+                    if (Convert.ToInt32(oRow[sId]) == idNext)
+                        oCBox.Items.Insert(idNext, oRow[sField].ToString());
                     else
                     {
-                        while (Convert.ToInt32(turno[sId]) > idNext)
+                        while (Convert.ToInt32(oRow[sId]) > idNext)
                             oCBox.Items.Insert(idNext++, "");
 
-                        oCBox.Items.Insert(idNext, turno[sField].ToString());
+                        oCBox.Items.Insert(idNext, oRow[sField].ToString());
                     }
                     idNext++;
                 }
@@ -141,9 +140,9 @@ namespace Gartevo
                 oCBox.Items.Clear();
                 oCBox.Items.Add("");   // first on empty
                 DataRow[] dr = oTable.Select(sFilter, sSort);
-                foreach (DataRow turno in dr)
+                foreach (DataRow oRow in dr)
                 {
-                    oCBox.Items.Add(turno[sField].ToString() + " [" + turno[sId].ToString() + "]");
+                    oCBox.Items.Add(oRow[sField].ToString() + " [" + oRow[sId].ToString() + "]");
                 }
 
                 oCBox.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -305,10 +304,10 @@ namespace Gartevo
             string sId;
             System.Drawing.Image im;
             byte[] myByte = new byte[0];
-            foreach (DataRow iRow in oTable.Rows)
+            foreach (DataRow oRow in oTable.Rows)
             {
-                sId = iRow["IdIcon"].ToString();
-                myByte = (byte[])iRow["Icon" + iType];
+                sId = oRow["IdIcon"].ToString();
+                myByte = (byte[])oRow["Icon" + iType];
                 System.IO.MemoryStream ms = new System.IO.MemoryStream(myByte);
                 im = System.Drawing.Image.FromStream(ms);
                 oList.Images.Add(sId, im);

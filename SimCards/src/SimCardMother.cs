@@ -463,10 +463,10 @@ namespace SimCards
 					InputsEventArgs oInpThrgArgs = new InputsEventArgs(MotherBoardIP.ToString(), Owner, oDI64Daughter.Den, iID);
 					if (oDI64Daughter.PrevDigInputsBits != null)
 					{
-						BitArray moTempBitArray = oDI64Daughter.PrevDigInputsBits;
-						moTempBitArray = moTempBitArray.Xor(oDI64Daughter.CuDigInputsBits);
+						BitArray oChangedBits = oDI64Daughter.PrevDigInputsBits;
+						oChangedBits = oChangedBits.Xor(oDI64Daughter.CuDigInputsBits);
 						Byte i = 0;
-						foreach (bool bBit in moTempBitArray)
+						foreach (bool bBit in oChangedBits)
 						{
 							if (bBit)
 							{
@@ -664,10 +664,10 @@ namespace SimCards
 							// Xor works in place on the previous array, leaving a bit set for
 							// every input that changed. That array is replaced right after the
 							// loop.
-							BitArray moTempBitArray = moPrevDigInputBits;
-							moTempBitArray = moTempBitArray.Xor(moCuDigInputBits);
+							BitArray oChangedBits = moPrevDigInputBits;
+							oChangedBits = oChangedBits.Xor(moCuDigInputBits);
 							Byte i = 0;
-							foreach (bool bBit in moTempBitArray)
+							foreach (bool bBit in oChangedBits)
 							{
 								if (bBit)
 								{
