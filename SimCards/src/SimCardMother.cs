@@ -463,8 +463,7 @@ namespace SimCards
 					InputsEventArgs oInpThrgArgs = new InputsEventArgs(MotherBoardIP.ToString(), Owner, oDI64Daughter.Den, iID);
 					if (oDI64Daughter.PrevDigInputsBits != null)
 					{
-						BitArray oChangedBits = oDI64Daughter.PrevDigInputsBits;
-						oChangedBits = oChangedBits.Xor(oDI64Daughter.CuDigInputsBits);
+						BitArray oChangedBits = oDI64Daughter.PrevDigInputsBits.Xor(oDI64Daughter.CuDigInputsBits);
 						Byte i = 0;
 						foreach (bool bBit in oChangedBits)
 						{
@@ -664,8 +663,7 @@ namespace SimCards
 							// Xor works in place on the previous array, leaving a bit set for
 							// every input that changed. That array is replaced right after the
 							// loop.
-							BitArray oChangedBits = moPrevDigInputBits;
-							oChangedBits = oChangedBits.Xor(moCuDigInputBits);
+							BitArray oChangedBits = moPrevDigInputBits.Xor(moCuDigInputBits);
 							Byte i = 0;
 							foreach (bool bBit in oChangedBits)
 							{

@@ -99,11 +99,10 @@ namespace BralaVia.Connectors
 
             // Every pin is an IO Pin, except IDC pins 9, 19, 29 and 39, which are 5V, and pins 10,
             // 20, 30 and 40, which are GND.
-            byte j;
             SubType = iSubtypeId;
             for (byte i = 1; i <= iPinsQuant; i++)
             {
-                j = (byte)CompPinDen.Pin;
+                byte j = (byte)CompPinDen.Pin;
                 switch(SubType)
                 {
                     case (byte)ConnSubtype.IDC:
